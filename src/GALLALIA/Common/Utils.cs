@@ -121,7 +121,7 @@ namespace GALLALIA.Common
             items.Add(new LetterItem("S", 0xc8f6, 0xcbf9));
             items.Add(new LetterItem("T", 0xcbfa, 0xcdd9));
             items.Add(new LetterItem("W", 0xcdda, 0xcef3));
-            items.Add(new LetterItem("X", 0xcef4, 0xd188));
+            items.Add(new LetterItem("X", 0xcef4, 0xd1b8));
             items.Add(new LetterItem("Y", 0xd1b9, 0xd4d0));
             items.Add(new LetterItem("Z", 0xd4d1, 0xd7f9));
             string TempStr = text;
@@ -386,7 +386,7 @@ namespace GALLALIA.Common
             }
             if (strOut.LastIndexOf("零") == strOut.Length - 1 && strOut.Length > 1)
                 strOut = strOut.Substring(0, strOut.Length - 1);
-            if (strCur.Length > 2)
+            if (strCur.Length > 2 && strOut.IndexOf("元") < 0)
                 strOut += "元";
             if (strOut.IndexOf("角") < 0 && strOut.IndexOf("分") < 0)
                 strOut += "整";
