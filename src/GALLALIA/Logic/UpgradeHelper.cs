@@ -60,6 +60,7 @@ namespace GALLALIA.Logic
                 SqlHelper.ExecuteNonQuery("INSERT INTO sSetting(SettingName, SettingType, SettingValue) VALUES('AllowNegativePosition', 'System.Boolean', '" + CacheManager.AllowNegativePosition + "');");
                 SqlHelper.ExecuteNonQuery("INSERT INTO sSetting(SettingName, SettingType, SettingValue) VALUES('OpenExcelAfterExport', 'System.Boolean', '" + CacheManager.OpenExcelAfterExport + "');");
                 SqlHelper.ExecuteNonQuery("INSERT INTO sSetting(SettingName, SettingType, SettingValue) VALUES('LastLogin', 'System.String', '" + EscapeSql(CacheManager.LastLogin) + "');");
+                return true;
             }
             catch
             {
