@@ -57,7 +57,7 @@ namespace System.Data.OleDb
         /// AUTOINCREMENT becomes SQLite's INTEGER PRIMARY KEY AUTOINCREMENT, any other primary key of that
         /// table UNIQUE. Quoted literals are left as they are.
         /// </summary>
-        internal static string ToSqlite(string sql)
+        private static string ToSqlite(string sql)
         {
             // the same text with each literal blanked out, so that only SQL is matched and scanned
             string masked = Literal.Replace(sql, m => new string(' ', m.Length));
