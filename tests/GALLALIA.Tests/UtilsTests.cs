@@ -21,6 +21,11 @@ namespace GALLALIA.Tests
             Assert.Equal("壹仟贰佰叁拾肆元整", Utils.NumCHN(1234m));
             Assert.Equal("壹仟贰佰叁拾肆元伍角", Utils.NumCHN(1234.5m));
             Assert.Equal("壹拾元整", Utils.NumCHN(10m));
+            Assert.Equal("壹拾元伍角", Utils.NumCHN(10.5m));
+            Assert.Equal("壹拾万伍仟元伍角", Utils.NumCHN(105000.5m));
+            Assert.Equal("壹亿元整", Utils.NumCHN(100000000m));
+            Assert.Equal("伍角", Utils.NumCHN(0.5m));
+            Assert.Equal("零元整", Utils.NumCHN(0m));
         }
 
         [Fact]

@@ -369,7 +369,10 @@ namespace GALLALIA.Common
                     {
                         if (int.Parse(strI) == 0)
                         {
-                            if (strOut.LastIndexOf("零") == strOut.Length - 1)
+                            string strUnit = strIn.Substring(j, 1);
+                            if (Num >= 1 && "亿万元".IndexOf(strUnit) >= 0 && !(strUnit == "万" && strOut.TrimEnd('零').EndsWith("亿")))
+                                strOut = strOut.TrimEnd('零') + strUnit;
+                            else if (strOut.LastIndexOf("零") == strOut.Length - 1)
                                 break;
                             else
                                 strOut += strNum.Substring(k, 1);
@@ -386,7 +389,7 @@ namespace GALLALIA.Common
             }
             if (strOut.LastIndexOf("零") == strOut.Length - 1 && strOut.Length > 1)
                 strOut = strOut.Substring(0, strOut.Length - 1);
-            if (strCur.Length > 2 && strOut.IndexOf("元") < 0)
+            if (strCur.Length > 2 && strOut.IndexOf("元") < 0 && Num == 0)
                 strOut += "元";
             if (strOut.IndexOf("角") < 0 && strOut.IndexOf("分") < 0)
                 strOut += "整";
