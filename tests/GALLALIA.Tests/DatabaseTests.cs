@@ -46,6 +46,11 @@ namespace GALLALIA.Tests
             Assert.Equal(added.ID, again.ID);
 
             Assert.True(again.Delete());
+            SqlHelper.ExecuteNonQuery("INSERT INTO cGoods(Name, Price) VALUES('无价', NULL)");
+            cGoods unpriced = new cGoods();
+            Assert.True(unpriced.Find("Name = '无价'"));
+            unpriced.Color = "蓝";
+            Assert.True(unpriced.Save());
             Assert.False(new cGoods().Get(added.ID));
             Assert.False(new cGoods().Delete());
         }
@@ -59,6 +64,7 @@ namespace GALLALIA.Tests
             Assert.Equal(new[] { "Top 3", "Top 4" }, new[] { page.Rows[0]["Name"], page.Rows[1]["Name"] });
             Assert.Equal(2, goods.FindAll("Name LIKE 'Top%'", "ID DESC", 2, 0).Rows.Count);
             Assert.Equal(3, goods.CountRows("Price >= 3"));
+            Assert.Equal(5, goods.FindAll("").Rows.Count);
 
             WinFormPager pager = new WinFormPager { PageSize = 2 };
             DataTable last = Utils.GetResult(pager, new[] { "cGoods", "Name", "", "ID" }, 9);

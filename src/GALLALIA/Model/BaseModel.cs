@@ -86,7 +86,7 @@ namespace GALLALIA.Model
 			int fieldcount = 0;
 			foreach (string column in this.Keys)
 			{
-				if (this[column] == null || column == key) { continue; }
+				if (this[column] == null || this[column] == DBNull.Value || column == key) { continue; }
 				if (fieldcount > 0) { sql += ","; }
 				sql += "[" + column + "]=";
 				if (list.IndexOf(column)>-1)
@@ -222,7 +222,8 @@ namespace GALLALIA.Model
 		/// <returns></returns>
 		public OleDbDataReader GetReader(string fields, string condition, string orderby)
 		{
-			string sql = "SELECT " + fields + " FROM [" + table + "] WHERE " + condition;
+			string sql = "SELECT " + fields + " FROM [" + table + "]";
+			if (condition != "") { sql += " WHERE " + condition; }
 			if (orderby != "") { sql += " ORDER BY " + orderby; }
 			return SqlHelper.ExecuteReader(sql);
 		}
@@ -259,7 +260,8 @@ namespace GALLALIA.Model
 		public DataTable FindAll(string fields, string condition, string orderby)
 		{
 			DataTable dt = new DataTable();
-			string sql = "SELECT " + fields + " FROM [" + table + "] WHERE " + condition;
+			string sql = "SELECT " + fields + " FROM [" + table + "]";
+			if (condition != "") { sql += " WHERE " + condition; }
 			if (orderby != "") { sql += " ORDER BY " + orderby; }
 			using (OleDbDataReader reader = SqlHelper.ExecuteReader(sql))
 			{
