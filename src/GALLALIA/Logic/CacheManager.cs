@@ -52,7 +52,7 @@ namespace GALLALIA.Logic
         /// <summary>
         /// 保存系统设置
         /// </summary>
-        public static void SaveSettings()
+        public static bool SaveSettings()
         {
             try
             {
@@ -64,9 +64,11 @@ namespace GALLALIA.Logic
                 set.SaveSetting("PrintRows", PrintRows);
                 set.SaveSetting("AllowNegativePosition", AllowNegativePosition);
                 set.SaveSetting("OpenExcelAfterExport", OpenExcelAfterExport);
+                return true;
             }
             catch
             {
+                return false;
             }
         }
     }
