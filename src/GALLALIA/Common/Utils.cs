@@ -389,7 +389,7 @@ namespace GALLALIA.Common
             }
             if (strOut.LastIndexOf("零") == strOut.Length - 1 && strOut.Length > 1)
                 strOut = strOut.Substring(0, strOut.Length - 1);
-            if (strCur.Length > 2 && strOut.IndexOf("元") < 0 && Num == 0)
+            if (strCur.Length > 2 && Num == 0)
                 strOut += "元";
             if (strOut.IndexOf("角") < 0 && strOut.IndexOf("分") < 0)
                 strOut += "整";
