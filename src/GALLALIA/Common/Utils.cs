@@ -124,23 +124,22 @@ namespace GALLALIA.Common
             items.Add(new LetterItem("X", 0xcef4, 0xd1b8));
             items.Add(new LetterItem("Y", 0xd1b9, 0xd4d0));
             items.Add(new LetterItem("Z", 0xd4d1, 0xd7f9));
-            string TempStr = text;
-            for (int i = 0; i < TempStr.Length; i++)
+            for (int i = 0; i < text.Length; i++)
             {
-                char tempchar = TempStr[i];
-                byte[] array = System.Text.Encoding.Default.GetBytes(tempchar.ToString());
-                if (array.Length == 1)
+                char tempchar = text[i];
+                byte[] bytes = System.Text.Encoding.Default.GetBytes(tempchar.ToString());
+                if (bytes.Length == 1)
                 {
                     PYStr += tempchar.ToString().ToUpper();
                 }
                 else
                 {
-                    short num3 = array[0];
-                    short num4 = array[1];
-                    long num5 = (num3 * 0x100) + num4;
+                    short high = bytes[0];
+                    short low = bytes[1];
+                    long code = (high * 0x100) + low;
                     foreach (LetterItem item in items)
                     {
-                        if ((num5 >= item.MinValue) && (num5 <= item.MaxValue))
+                        if ((code >= item.MinValue) && (code <= item.MaxValue))
                         {
                             PYStr += item.Letter;
                         }
@@ -155,11 +154,11 @@ namespace GALLALIA.Common
         /// </summary>
         /// <param name="comboBox">ComboBox控件</param>
         /// <param name="dt">数据</param>
-        /// <param name="falg">是否包含备选项</param>
-        public static void LoadComboBox(ComboBox comboBox, DataTable dt, bool falg)
+        /// <param name="flag">是否包含备选项</param>
+        public static void LoadComboBox(ComboBox comboBox, DataTable dt, bool flag)
         {
             comboBox.Items.Clear();
-            if (falg)
+            if (flag)
             {
                 DataRow row = dt.NewRow();
                 row[comboBox.DisplayMember] = "";
