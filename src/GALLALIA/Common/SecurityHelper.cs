@@ -38,9 +38,9 @@ namespace GALLALIA.Common
 
             returnvalue = Encoding.UTF8.GetBytes(KeyStr);
 
-            int iLenth = returnvalue.Length <= 8 ? returnvalue.Length : 8;
+            int iLength = returnvalue.Length <= 8 ? returnvalue.Length : 8;
 
-            for (int i = 0; i < iLenth; i++)
+            for (int i = 0; i < iLength; i++)
             {
                 temp[i] = returnvalue[i];
             }
@@ -112,8 +112,7 @@ namespace GALLALIA.Common
                 cs.Write(inputByteArray, 0, inputByteArray.Length);
                 cs.FlushFinalBlock();
 
-                Encoding encoding = new UTF8Encoding();
-                return encoding.GetString(ms.ToArray());
+                return new UTF8Encoding().GetString(ms.ToArray());
             }
             catch (Exception)
             {

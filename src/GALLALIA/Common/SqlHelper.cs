@@ -48,8 +48,7 @@ namespace GALLALIA.Common
             OleDbCommand cmd = conn.CreateCommand();
             cmd.CommandText = cmdText;
             cmd.CommandType = CommandType.Text;
-            OleDbDataReader dr = cmd.ExecuteReader();
-            return dr;
+            return cmd.ExecuteReader();
         }
 
         /// <summary>
@@ -131,8 +130,7 @@ namespace GALLALIA.Common
         /// <returns>统计数字</returns>
         public static int GetValue(string cmdText)
         {
-            Object obj = ExecuteScalar(cmdText);
-            return Convert.ToInt32(obj);
+            return Convert.ToInt32(ExecuteScalar(cmdText));
         }
 
         /// <summary>

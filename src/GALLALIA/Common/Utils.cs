@@ -406,8 +406,7 @@ namespace GALLALIA.Common
             try
             {
                 var cfa = System.Configuration.ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-                var aSection = cfa.AppSettings;
-                aSection.Settings[key].Value = value;
+                cfa.AppSettings.Settings[key].Value = value;
                 cfa.Save(ConfigurationSaveMode.Modified);
                 return true;
             }
