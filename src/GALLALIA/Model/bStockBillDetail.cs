@@ -1,7 +1,7 @@
 namespace GALLALIA.Model
 {
 	/// <summary>
-	/// 盘点单题
+	/// 盘点单体
 	/// </summary>
 	public class bStockBillDetail : BaseModel
 	{
